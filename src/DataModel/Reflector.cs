@@ -1,0 +1,13 @@
+namespace DataModel
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Reflector
+    {
+        public Reflector()
+        {
+        }
+
+    }
+}
