@@ -180,6 +180,7 @@ namespace DayCare
 
                         Anketa1 a1 = Anketa1.list_[k][i - 1];
                         string v = a1.getString(a[0]);
+                        string old = v;
                         // One character per question holds the chosen choice, with '0' for
                         // unanswered. A stored value shorter than LL[t] is replaced whole by
                         // zeros.
@@ -206,13 +207,14 @@ namespace DayCare
                         }
                         a1.set(a[0], v1);
                         // The edit is written straight to the database. If the save fails, the
-                        // radio change is cancelled, though a1 already holds the new string.
+                        // radio change is cancelled and a1 gets its old string back.
                         if (a1.DBSaveMessage(DBUtils.OpenConnection))
                         {
                             e.NewValue = v1;
                         }
                         else
                         {
+                            a1.set(a[0], old);
                             e.Cancel = true;
                         }
                     }

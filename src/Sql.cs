@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+/// <summary>
+/// Database objects over the program's main connection: a member store read from any row, and
+/// objects with an id that save themselves.
+/// </summary>
+public static class Sql
+{
+    public abstract class BaseObject<T> where T : BaseObject<T>, new()
+    {
+        public class List_t : List<T>
+        {
+        }
+
+        protected Dictionary<string, object> members_ = new Dictionary<string, object>();
+
+        /// <summary>
+        /// "" when the member is missing or NULL.
+        /// </summary>
+        public string getString(string name)
+        {
+            object v;
+            return members_.TryGetValue(name, out v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
+        }
+
+        public uint getUInt(string name)
+        {
+            object v;
+            return members_.TryGetValue(name, out v) && v != null ? Convert.ToUInt32(v, CultureInfo.InvariantCulture) : 0;
+        }
+
+        public void set(string name, object value)
+        {
+            members_[name] = value;
+        }
+
+        protected bool ReadAllMembers(IDataReader r)
+        {
+            for (int i = 0; i < r.FieldCount; i++)
+            {
+                members_[r.GetName(i)] = r.IsDBNull(i) ? null : r.GetValue(i);
+            }
+            return true;
+        }
+
+        protected virtual string DBTable()
+        {
+            return "";
+        }
+
+        public virtual bool InitMembers(IDbConnection conn, IDbTransaction tran)
+        {
+            return true;
+        }
+
+        public virtual bool Read(IDataReader r)
+        {
+            return ReadAllMembers(r);
+        }
+
+        protected static bool LoadList(IDbCommand command, List_t list)
+        {
+            return Load(command, list);
+        }
+    }
+
+    public abstract class IdObject<T> : BaseObject<T> where T : BaseObject<T>, new()
+    {
+        protected uint id_ = 0;
+
+        /// <summary>
+        /// Inserts the member store when the object has no id yet (and takes the new id), else
+        /// updates its row.
+        /// </summary>
+        public bool DBSave(IDbConnection conn, IDbTransaction tran, ref string err)
+        {
+            if (id_ == 0) id_ = getUInt("id");
+            List<string> names = members_.Keys.Where(k => k != "id").ToList();
+            IDbCommand command = SqlMacros.QueryCommand("", conn, tran);
+            for (int i = 0; i < names.Count; i++)
+            {
+                IDbDataParameter p = command.CreateParameter();
+                p.ParameterName = "@p" + i;
+                p.Value = members_[names[i]] ?? DBNull.Value;
+                command.Parameters.Add(p);
+            }
+            try
+            {
+                if (id_ == 0)
+                {
+                    command.CommandText = string.Format("insert into `{0}` ({1}) values ({2}); select last_insert_id();", DBTable(),
+                        string.Join(",", names.Select(n => "`" + n + "`")), string.Join(",", names.Select((n, i) => "@p" + i)));
+                    id_ = Convert.ToUInt32(command.ExecuteScalar());
+                    members_["id"] = id_;
+                    return true;
+                }
+                command.CommandText = string.Format("update `{0}` set {1} where id = {2}", DBTable(),
+                    string.Join(",", names.Select((n, i) => "`" + n + "` = @p" + i)), id_);
+                command.ExecuteNonQuery();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                err = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// DBSave in a transaction of its own; a failure is shown to the user.
+        /// </summary>
+        public bool DBSaveMessage(IDbConnection conn)
+        {
+            string err = "";
+            IDbTransaction tran = conn.BeginTransaction();
+            if (DBSave(conn, tran, ref err))
+            {
+                tran.Commit();
+                return true;
+            }
+            tran.Rollback();
+            MessageBox.Show(err);
+            return false;
+        }
+    }
+
+    public static bool LoadList<T>(string query, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
+    {
+        return Load(SqlMacros.QueryCommand(query, DBUtils.OpenConnection, null), list);
+    }
+
+    /// <summary>
+    /// A T per row through Read; InitMembers runs once the reader is closed, so it may query.
+    /// </summary>
+    static bool Load<T>(IDbCommand command, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
+    {
+        try
+        {
+            List<T> read = new List<T>();
+            using (IDataReader r = command.ExecuteReader())
+            {
+                while (r.Read())
+                {
+                    T t = new T();
+                    if (!t.Read(r)) return false;
+                    read.Add(t);
+                }
+            }
+            foreach (T t in read)
+            {
+                if (!t.InitMembers(command.Connection, command.Transaction)) return false;
+            }
+            list.AddRange(read);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+}
+
+public static class SqlMacros
+{
+    public static IDbCommand QueryCommand(string query, IDbConnection conn, IDbTransaction tran)
+    {
+        IDbCommand command = conn.CreateCommand();
+        command.CommandText = query;
+        command.Transaction = tran;
+        return command;
+    }
+}
+
+public static class DBUtils
+{
+    static IDbConnection connection_ = null;
+
+    /// <summary>
+    /// The program's one main connection, opened again whenever it is found closed.
+    /// </summary>
+    public static IDbConnection OpenConnection
+    {
+        get { return Open(ref connection_, "DayCare"); }
+    }
+
+    public static IDbTransaction BeginTransaction(IDbConnection conn)
+    {
+        return conn.BeginTransaction();
+    }
+
+    internal static IDbConnection Open(ref IDbConnection conn, string name)
+    {
+        if (conn == null || conn.State != ConnectionState.Open)
+        {
+            if (conn != null) conn.Dispose();
+            conn = new MySqlConnector.MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings[name].ConnectionString);
+            conn.Open();
+        }
+        return conn;
+    }
+}

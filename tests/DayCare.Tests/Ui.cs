@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DayCare.Tests
+{
+    /// <summary>
+    /// Reaches a form's private controls and handlers, answers modal windows and talks to the test
+    /// database.
+    /// </summary>
+    static class Ui
+    {
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Runs answer on the next shown form that match accepts, from inside its modal loop.
+        /// </summary>
+        public static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                if (f != null)
+                {
+                    t.Stop();
+                    t.Dispose();
+                    answer(f);
+                }
+            };
+            t.Start();
+        }
+
+        public static void WhenShown<F>(Action<F> answer) where F : Form
+        {
+            WhenShown(f => f is F, f => answer((F)f));
+        }
+
+        /// <summary>
+        /// Closes the next message box; the returned function gives its text.
+        /// </summary>
+        public static Func<string> CloseMessage()
+        {
+            string text = null;
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                f.Close();
+            });
+            return () => text;
+        }
+
+        public static object Scalar(string sql)
+        {
+            IDbCommand c = SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null);
+            return c.ExecuteScalar();
+        }
+
+        public static void Exec(string sql)
+        {
+            SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null).ExecuteNonQuery();
+        }
+    }
+}
