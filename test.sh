@@ -17,7 +17,7 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 
-dotnet build tests/DayCare.Tests -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+dotnet build example/RobotAgent -nologo -v q && dotnet build tests/DayCare.Tests -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -n 1)
 mono "$runner" tests/DayCare.Tests/bin/Debug/net48/DayCare.Tests.dll | tee "$tmp/out"
 rc=${PIPESTATUS[0]}

@@ -81,14 +81,7 @@ public static class Sql
         {
             if (id_ == 0) id_ = getUInt("id");
             List<string> names = members_.Keys.Where(k => k != "id").ToList();
-            IDbCommand command = SqlMacros.QueryCommand("", conn, tran);
-            for (int i = 0; i < names.Count; i++)
-            {
-                IDbDataParameter p = command.CreateParameter();
-                p.ParameterName = "@p" + i;
-                p.Value = members_[names[i]] ?? DBNull.Value;
-                command.Parameters.Add(p);
-            }
+            IDbCommand command = SqlMacros.QueryCommand("", conn, tran, names.Select(n => members_[n]).ToArray());
             try
             {
                 if (id_ == 0)
@@ -129,6 +122,88 @@ public static class Sql
         }
     }
 
+    /// <summary>
+    /// The typed readers leave the value as it is when the column is NULL.
+    /// </summary>
+    public static void ReadUInt(IDataReader r, string column, ref uint value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = Convert.ToUInt32(v, CultureInfo.InvariantCulture);
+    }
+
+    public static void ReadULong(IDataReader r, string column, ref ulong value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = Convert.ToUInt64(v, CultureInfo.InvariantCulture);
+    }
+
+    public static void ReadString(IDataReader r, string column, ref string value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = Convert.ToString(v, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// NULL gives def.
+    /// </summary>
+    public static void ReadString(IDataReader r, string column, ref string value, string def)
+    {
+        value = def;
+        ReadString(r, column, ref value);
+    }
+
+    public static void ReadFloat(IDataReader r, string column, ref float value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = Convert.ToSingle(v, CultureInfo.InvariantCulture);
+    }
+
+    public static void ReadDTime(IDataReader r, string column, ref DTime value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = new DTime(Convert.ToDateTime(v));
+    }
+
+    public static void ReadDateTime(IDataReader r, string column, ref DateTime value)
+    {
+        object v = r[column];
+        if (v != DBNull.Value) value = Convert.ToDateTime(v);
+    }
+
+    /// <summary>
+    /// Runs the command; the scalar it returns is the new row's id.
+    /// </summary>
+    public static bool InsertRow(IDbCommand command, ref long id, ref string err)
+    {
+        try
+        {
+            id = Convert.ToInt64(command.ExecuteScalar());
+            return true;
+        }
+        catch (Exception ex)
+        {
+            err = ex.Message;
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// True when the command changed a row.
+    /// </summary>
+    public static bool ExecuteOnRow(IDbCommand command, ref string err)
+    {
+        try
+        {
+            if (command.ExecuteNonQuery() > 0) return true;
+            err = "No row was changed";
+        }
+        catch (Exception ex)
+        {
+            err = ex.Message;
+        }
+        return false;
+    }
+
     public static bool LoadList<T>(string query, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
     {
         return Load(SqlMacros.QueryCommand(query, DBUtils.OpenConnection, null), list);
@@ -167,11 +242,65 @@ public static class Sql
 
 public static class SqlMacros
 {
+    /// <summary>
+    /// SQL literals: strings quoted and escaped, numbers in invariant culture, NULL for null.
+    /// </summary>
+    public static string SqlValue(string value)
+    {
+        return value == null ? "NULL" : "'" + value.Replace("\\", "\\\\").Replace("'", "''") + "'";
+    }
+
+    public static string SqlValue(long value)
+    {
+        return value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public static string SqlValue(ulong value)
+    {
+        return value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public static string SqlValue(float value)
+    {
+        return value.ToString("R", CultureInfo.InvariantCulture);
+    }
+
+    public static string SqlValue(double value)
+    {
+        return value.ToString("R", CultureInfo.InvariantCulture);
+    }
+
+    public static string SqlValue(DateTime value)
+    {
+        return value.ToString("\\'yyyy-MM-dd HH:mm:ss\\'", CultureInfo.InvariantCulture);
+    }
+
+    public static string SqlValue(DTime value)
+    {
+        return value == null ? "NULL" : value.Date.ToString("\\'yyyy-MM-dd\\'", CultureInfo.InvariantCulture);
+    }
+
     public static IDbCommand QueryCommand(string query, IDbConnection conn, IDbTransaction tran)
     {
         IDbCommand command = conn.CreateCommand();
         command.CommandText = query;
         command.Transaction = tran;
+        return command;
+    }
+
+    /// <summary>
+    /// A command whose values go as parameters @p0, @p1, ... in order (null as NULL).
+    /// </summary>
+    public static IDbCommand QueryCommand(string query, IDbConnection conn, IDbTransaction tran, params object[] values)
+    {
+        IDbCommand command = QueryCommand(query, conn, tran);
+        for (int i = 0; i < values.Length; i++)
+        {
+            IDbDataParameter p = command.CreateParameter();
+            p.ParameterName = "@p" + i;
+            p.Value = values[i] ?? DBNull.Value;
+            command.Parameters.Add(p);
+        }
         return command;
     }
 }
@@ -202,5 +331,18 @@ public static class DBUtils
             conn.Open();
         }
         return conn;
+    }
+}
+
+public static class BillingDBUtils
+{
+    static IDbConnection connection_ = null;
+
+    /// <summary>
+    /// The billing robot's connection, opened again whenever it is found closed.
+    /// </summary>
+    public static IDbConnection OpenBillingConnection
+    {
+        get { return DBUtils.Open(ref connection_, "Billing"); }
     }
 }

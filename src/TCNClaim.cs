@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml;
-using ADHSecurity;
-using ADHSecurity.BillClasses;
-using ADHSecurity.Crypt;
-using KDCCrypt;
 
 /// <summary>
 /// Claim record keyed by its TCN claim number, loaded from the claims table or from CLAIM elements

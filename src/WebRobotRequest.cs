@@ -128,13 +128,13 @@ public class DistanceRequest
     }
 
     /// <summary>
-    /// Values are written into single-quoted attributes without escaping, so a quote or ampersand
-    /// in an address breaks the XML.
+    /// Values are escaped into the single-quoted attributes, so a quote or ampersand in an address
+    /// keeps the XML well formed.
     /// </summary>
     public void Save()
     {
         request_.RequestXml =  string.Format("<?xml version=\"1.0\"?><TODO type='distance' uid='{0}' source='{1}' dest='{2}' ></TODO>",
-                request_.UID, source_, dest_);
+                request_.UID, System.Security.SecurityElement.Escape(source_), System.Security.SecurityElement.Escape(dest_));
     }
 
     public WebRobotRequest Request { get { return request_; } }
@@ -480,7 +480,14 @@ public class VoidClaimRequest
     public bool SaveClaims(IDbConnection conn, IDbTransaction tran)
     {
         bool ret = true;
-
+        foreach (TCNClaim c in claims_)
+        {
+            ret = c.Save(conn, tran);
+            if (!ret)
+            {
+                break;
+            }
+        }
         return ret;
     }
 
@@ -500,6 +507,12 @@ public class ViewEligibilityRequest
     string provider_ = "";
 
     CALSAVIA.Eligibility el_ = null;
+
+    public CALSAVIA.Eligibility Eligibility
+    {
+        get { return el_; }
+        set { el_ = value; }
+    }
     
     public ViewEligibilityRequest(WebRobotRequest r)
     {
@@ -518,7 +531,7 @@ public class ViewEligibilityRequest
                 Request.UID = reader.GetAttribute("uid");
                 Request.Type = reader.GetAttribute("type");
                 memberID_ = reader.GetAttribute("memberID");
-                provider_ = reader.GetAttribute("provider");
+                provider_ = reader.GetAttribute("providerID");
                 if (request_.Type == "view_eligibility")
                 {
                     ret = true;
@@ -538,7 +551,7 @@ public class ViewEligibilityRequest
 
     public void Save()
     {
-        // Stored as provider but sent as providerID, while ParseRequest reads "provider".
+        // Stored as provider and sent as providerID, the attribute ParseRequest reads.
         request_.RequestXml = string.Format("<?xml version=\"1.0\"?><TODO type='view_eligibility' uid='{0}' memberID='{1}' providerID='{2}'></TODO>",
            request_.UID, memberID_, provider_);
     }

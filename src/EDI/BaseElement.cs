@@ -18,7 +18,7 @@ namespace EDI
     public class Scheme
     {
         /// <summary>
-        /// Cuts or pads text to the fixed width of ISA field isaNumber (1-15). Numeric-style fields
+        /// Cuts or pads text to the fixed width of ISA field isaNumber (1-16). Numeric-style fields
         /// are left-padded with zeros, e.g. field 9 "5" becomes "000005"; text fields are
         /// right-padded with spaces. Odd fields 5, 7 and 15 are only truncated.
         /// </summary>
@@ -53,10 +53,9 @@ namespace EDI
         public string SegmentTerminator = "~";
         public string SubElementSeparator = ":";
         /// <summary>
-        /// Widths of ISA01 through ISA15 in order; there is no entry for ISA16, so isaNumber 16
-        /// throws.
+        /// Widths of ISA01 through ISA16 in order.
         /// </summary>
-        public int[] ISALengths = {2,10,2,10,2,15,2,15,6,4,1,5,9,1,1};
+        public int[] ISALengths = {2,10,2,10,2,15,2,15,6,4,1,5,9,1,1,1};
         public string[] ISADescription = {"ISA01 - Authorization Information Qualifier ",
 "ISA02 - Authorization Information ",
 "•ISA03 - Security Information Qualifier ", 
