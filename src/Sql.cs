@@ -28,6 +28,15 @@ public static class Sql
             return members_.TryGetValue(name, out v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
         }
 
+        /// <summary>
+        /// The member's value; null when it is missing or NULL.
+        /// </summary>
+        protected object get(string name)
+        {
+            object v;
+            return members_.TryGetValue(name, out v) ? v : null;
+        }
+
         public uint getUInt(string name)
         {
             object v;
@@ -65,7 +74,7 @@ public static class Sql
 
         protected static bool LoadList(IDbCommand command, List_t list)
         {
-            return Load(command, list);
+            return Sql.LoadList(command, list);
         }
     }
 
@@ -87,7 +96,7 @@ public static class Sql
                 if (id_ == 0)
                 {
                     command.CommandText = string.Format("insert into `{0}` ({1}) values ({2}); select last_insert_id();", DBTable(),
-                        string.Join(",", names.Select(n => "`" + n + "`")), string.Join(",", names.Select((n, i) => "@p" + i)));
+                        string.Join(",", names.Select(n => "`" + n + "`")), SqlMacros.Parameters(names.Count));
                     id_ = Convert.ToUInt32(command.ExecuteScalar());
                     members_["id"] = id_;
                     return true;
@@ -206,13 +215,13 @@ public static class Sql
 
     public static bool LoadList<T>(string query, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
     {
-        return Load(SqlMacros.QueryCommand(query, DBUtils.OpenConnection, null), list);
+        return LoadList(SqlMacros.QueryCommand(query, DBUtils.OpenConnection, null), list);
     }
 
     /// <summary>
     /// A T per row through Read; InitMembers runs once the reader is closed, so it may query.
     /// </summary>
-    static bool Load<T>(IDbCommand command, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
+    public static bool LoadList<T>(IDbCommand command, BaseObject<T>.List_t list) where T : BaseObject<T>, new()
     {
         try
         {
@@ -289,6 +298,14 @@ public static class SqlMacros
     }
 
     /// <summary>
+    /// "@p{first},..." for count parameters, as in an IN list.
+    /// </summary>
+    public static string Parameters(int count, int first = 0)
+    {
+        return string.Join(",", Enumerable.Range(first, count).Select(i => "@p" + i));
+    }
+
+    /// <summary>
     /// A command whose values go as parameters @p0, @p1, ... in order (null as NULL).
     /// </summary>
     public static IDbCommand QueryCommand(string query, IDbConnection conn, IDbTransaction tran, params object[] values)
@@ -344,5 +361,27 @@ public static class BillingDBUtils
     public static IDbConnection OpenBillingConnection
     {
         get { return DBUtils.Open(ref connection_, "Billing"); }
+    }
+}
+
+namespace CMN
+{
+    public static class Adapt
+    {
+        public static IDbConnection Open
+        {
+            get { return DBUtils.OpenConnection; }
+        }
+    }
+}
+
+public static class Global
+{
+    /// <summary>
+    /// The primary screen's working area.
+    /// </summary>
+    public static System.Drawing.Rectangle Screen
+    {
+        get { return System.Windows.Forms.Screen.PrimaryScreen.WorkingArea; }
     }
 }

@@ -73,5 +73,32 @@ namespace DayCare.Tests
         {
             SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null).ExecuteNonQuery();
         }
+
+        /// <summary>
+        /// Runs an insert with values @p0, @p1, ... and gives the new id.
+        /// </summary>
+        public static int Insert(string sql, params object[] values)
+        {
+            return Convert.ToInt32(SqlMacros.QueryCommand(sql + "; select last_insert_id()", DBUtils.OpenConnection, null, values).ExecuteScalar());
+        }
+
+        public static int Group(string name)
+        {
+            return Insert("insert into client_groups(name) values(@p0)", name);
+        }
+
+        public static int Client(string lastName, int groupId)
+        {
+            return Insert("insert into clients(last_name, first_name, group_id) values(@p0, 'Ann', @p1)", lastName, groupId);
+        }
+
+        /// <summary>
+        /// An activity of the SOURCE program (id 1) at level 2.
+        /// </summary>
+        public static int Activity(int clientId, DateTime start, DateTime? end, string schedule, string shift)
+        {
+            return Insert("insert into client_activities(client_id, program_id, loc, start_date, end_date, schedule, shift) values(@p0, 1, 2, @p1, @p2, @p3, @p4)",
+                clientId, start, end, schedule, shift);
+        }
     }
 }
