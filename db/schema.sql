@@ -141,3 +141,18 @@ INSERT INTO levels_of_care (provider_type, level, name) VALUES
 
 INSERT INTO cancel_reasons (code, name) VALUES
   ('B', 'Bad weather'), ('D', 'Day off'), ('H', 'Hospital'), ('S', 'Sick');
+
+CREATE TABLE care_records (
+  client_id INT UNSIGNED NOT NULL,
+  date DATE NOT NULL,
+  note TEXT NULL,
+  PRIMARY KEY (client_id, date)
+);
+
+-- signature on file
+CREATE TABLE sof (
+  id INT UNSIGNED NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  client_id INT UNSIGNED NOT NULL,
+  signed DATE NOT NULL,
+  expires DATE NULL
+);

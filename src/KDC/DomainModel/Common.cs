@@ -6,12 +6,10 @@ using KDC.Persistence.Common;
 namespace KDC.DomainModel.Common
 {
     /// <summary>
-    /// A group of clients; the list loads once.
+    /// A group of clients.
     /// </summary>
     public class Group : Sql.BaseObject<Group>
     {
-        static List_t items_ = null;
-
         public uint Id { get { return getUInt("id"); } }
         public string Name { get { return getString("name"); } }
 
@@ -19,12 +17,9 @@ namespace KDC.DomainModel.Common
         {
             get
             {
-                if (items_ == null)
-                {
-                    items_ = new List_t();
-                    Sql.LoadList("select * from client_groups order by name", items_);
-                }
-                return items_;
+                List_t items = new List_t();
+                Sql.LoadList("select * from client_groups order by name", items);
+                return items;
             }
         }
     }

@@ -1,0 +1,57 @@
+namespace DayCare
+{
+    partial class TransportReportForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lstTransport = new System.Windows.Forms.ListBox();
+            this.SuspendLayout();
+            // 
+            // lstTransport
+            // 
+            this.lstTransport.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstTransport.Name = "lstTransport";
+            this.lstTransport.TabIndex = 0;
+            // 
+            // TransportReportForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(360, 480);
+            this.Controls.Add(this.lstTransport);
+            this.Name = "TransportReportForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Transport";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ListBox lstTransport;
+    }
+}
