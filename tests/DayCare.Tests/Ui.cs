@@ -93,12 +93,12 @@ namespace DayCare.Tests
         }
 
         /// <summary>
-        /// An activity of the SOURCE program (id 1) at level 2.
+        /// An activity at level 2, by default of the SOURCE program (id 1).
         /// </summary>
-        public static int Activity(int clientId, DateTime start, DateTime? end, string schedule, string shift)
+        public static int Activity(int clientId, DateTime start, DateTime? end, string schedule, string shift, int programId = 1)
         {
-            return Insert("insert into client_activities(client_id, program_id, loc, start_date, end_date, schedule, shift) values(@p0, 1, 2, @p1, @p2, @p3, @p4)",
-                clientId, start, end, schedule, shift);
+            return Insert("insert into client_activities(client_id, program_id, loc, start_date, end_date, schedule, shift) values(@p0, @p5, 2, @p1, @p2, @p3, @p4)",
+                clientId, start, end, schedule, shift, programId);
         }
     }
 }
