@@ -675,7 +675,7 @@ namespace UI {
             this.attendanceToolStripMenuItem1.Name = "attendanceToolStripMenuItem1";
             this.attendanceToolStripMenuItem1.Size = new System.Drawing.Size(341, 26);
             this.attendanceToolStripMenuItem1.Text = "Attendance by Group \\ Program Filter";
-            this.attendanceToolStripMenuItem1.DoubleClick += new System.EventHandler(this.attendanceToolStripMenuItem1_DoubleClick);
+            this.attendanceToolStripMenuItem1.Click += new System.EventHandler(this.attendanceByGroupProgramFilterToolStripMenuItem_Click);
             // 
             // attendanceForSoutheastransToolStripMenuItem
             // 

@@ -13,7 +13,7 @@ using KDC.Persistence.Common;
 using KDC.Persistence.Facade.Cloud.Common;
 using KDC.Persistence.Facade.Common;
 using KDC.Report.Cloud.ADH;
-using Sql;
+using static Sql;
 
 namespace UI {
     public partial class AttendanceForm : Form {
@@ -456,10 +456,9 @@ namespace UI {
             int weeksum = 0;
             int week = 0;
             foreach (var day in stat.DaySum.Keys) {
-                // The column comes from the calendar day, so it lines up with the day columns only
-                // when from_ is the first of a month. With from_ on the 1st, day 5 lands in column
-                // 2 + 5 = 7, the same column FindDate maps to the 5th.
-                int col = FirstDayCol + day.Day;
+                // The column comes from the day's offset from from_, the same column FindDate maps
+                // back to that day.
+                int col = FindCellColumn(day);
                 gvFooter.Columns[col].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 gvFooter.Columns[col].Width = gvTable.Columns[col].Width;
                 gvFooter[col, 0].Value = stat.DaySum[day];
@@ -900,7 +899,7 @@ namespace UI {
             if (!all) {
                 int i = gvTable.CurrentRow.Index;
                 if (i >= 0 && i < clientList_.Count) {
-                    Reports.AttendanceReport crp = new Reports.AttendanceReport(null, from_.Year, from_.Month, clientList_, visitList_);
+                    Reports.AttendanceReport crp = new Reports.AttendanceReport(null, from_.Year, from_.Month, new List<ADHClientInfo> { clientList_[i] }, visitList_);
                     crp.ForKitchen = forKitchen;
                     crp.Preview();
                 }
@@ -1191,7 +1190,8 @@ namespace UI {
         }
 
         /// <summary>
-        /// Bound to the menu item's DoubleClick, not its Click.
+        /// The same as attendanceByGroupProgramFilterToolStripMenuItem_Click, which the menu item's
+        /// Click runs.
         /// </summary>
         private void attendanceToolStripMenuItem1_DoubleClick(object sender, EventArgs e) {
             ADH.ClientSetFilter filter = new ADH.ClientSetFilter();

@@ -18,12 +18,7 @@ namespace DayCare.Tests
 
         static T Cell<T>(Form f, string member) where T : Control
         {
-            return All(Ui.Get<TableLayoutPanel>(f, "tbl")).OfType<T>().Single(c => (string)c.Tag == member);
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+            return Ui.All(Ui.Get<TableLayoutPanel>(f, "tbl")).OfType<T>().Single(c => (string)c.Tag == member);
         }
 
         static void Survey(int year, int month, int number, string s3)
@@ -42,7 +37,7 @@ namespace DayCare.Tests
                 Assert.Contains("2031/1", keys.Items.Cast<string>());
                 Assert.Contains("2031/2", keys.Items.Cast<string>());
                 Assert.True(Cell<TextBox>(f, "s3_0_1").ReadOnly);
-                Assert.Empty(All(f).OfType<RadioButton>());
+                Assert.Empty(Ui.All(f).OfType<RadioButton>());
             }
         }
 
@@ -77,7 +72,7 @@ namespace DayCare.Tests
                 Ui.Get<Button>(f, "button2").PerformClick();
                 Assert.Equal(3m, Ui.Get<NumericUpDown>(f, "numIndex").Value);
                 Assert.Equal(3L, Convert.ToInt64(Ui.Scalar("select max(number) from anketa1 where year=2033 and month=1")));
-                Assert.NotEmpty(All(f).OfType<RadioButton>());
+                Assert.NotEmpty(Ui.All(f).OfType<RadioButton>());
             }
         }
 

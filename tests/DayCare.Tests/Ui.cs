@@ -25,6 +25,11 @@ namespace DayCare.Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, args);
         }
 
+        public static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
         /// <summary>
         /// Runs answer on the next shown form that match accepts, from inside its modal loop.
         /// </summary>
