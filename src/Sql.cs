@@ -90,7 +90,7 @@ public static class Sql
         {
             if (id_ == 0) id_ = getUInt("id");
             List<string> names = members_.Keys.Where(k => k != "id").ToList();
-            IDbCommand command = SqlMacros.QueryCommand("", conn, tran, names.Select(n => members_[n]).ToArray());
+            IDbCommand command = SqlMacros.QueryCommand("", conn, tran, names.Select(n => members_[n]).Concat(new object[] { id_ }).ToArray());
             try
             {
                 if (id_ == 0)
@@ -101,8 +101,8 @@ public static class Sql
                     members_["id"] = id_;
                     return true;
                 }
-                command.CommandText = string.Format("update `{0}` set {1} where id = {2}", DBTable(),
-                    string.Join(",", names.Select((n, i) => "`" + n + "` = @p" + i)), id_);
+                command.CommandText = string.Format("update `{0}` set {1} where id = @p{2}", DBTable(),
+                    string.Join(",", names.Select((n, i) => "`" + n + "` = @p" + i)), names.Count);
                 command.ExecuteNonQuery();
                 return true;
             }
@@ -259,22 +259,12 @@ public static class SqlMacros
         return value == null ? "NULL" : "'" + value.Replace("\\", "\\\\").Replace("'", "''") + "'";
     }
 
-    public static string SqlValue(long value)
-    {
-        return value.ToString(CultureInfo.InvariantCulture);
-    }
-
     public static string SqlValue(ulong value)
     {
         return value.ToString(CultureInfo.InvariantCulture);
     }
 
     public static string SqlValue(float value)
-    {
-        return value.ToString("R", CultureInfo.InvariantCulture);
-    }
-
-    public static string SqlValue(double value)
     {
         return value.ToString("R", CultureInfo.InvariantCulture);
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -14,6 +15,12 @@ namespace Reports
             Text = title;
             lblTitle.Text = title;
             gvReport.DataSource = table;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            gvReport.AutoResizeColumns();
         }
     }
 }
