@@ -18,11 +18,11 @@ public class MapDistance : Sql.IdObject<MapDistance>
     public string Alt3 { get { return getString("alt3"); } set { set("alt3", value); } }
 
     /// <summary>
-    /// The stored distance from source to dest; null when there is none.
+    /// The stored distance from source to dest in the billing database; null when there is none.
     /// </summary>
     public static MapDistance Get(string source, string dest)
     {
-        IDbCommand command = SqlMacros.QueryCommand("select * from map_distances where source = @p0 and dest = @p1", DBUtils.OpenConnection, null, source, dest);
+        IDbCommand command = SqlMacros.QueryCommand("select * from map_distances where source = @p0 and dest = @p1", BillingDBUtils.OpenBillingConnection, null, source, dest);
         List_t list = new List_t();
         return LoadList(command, list) && list.Count > 0 ? list[0] : null;
     }
