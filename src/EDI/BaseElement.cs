@@ -20,7 +20,7 @@ namespace EDI
         /// <summary>
         /// Cuts or pads text to the fixed width of ISA field isaNumber (1-16). Numeric-style fields
         /// are left-padded with zeros, e.g. field 9 "5" becomes "000005"; text fields are
-        /// right-padded with spaces. Odd fields 5, 7 and 15 are only truncated.
+        /// right-padded with spaces. Odd fields 5, 7, 15 and 16 are only truncated.
         /// </summary>
         public string ISAValue(string text, int isaNumber)
         {

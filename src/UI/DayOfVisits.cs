@@ -9,8 +9,8 @@ namespace UI {
     public delegate void ChangeVisitEvent(Visit v);
 
     /// <summary>
-    /// The day's sign list: the clients of the group selection with a visit that day. Ticking a
-    /// client signs the visit in (Visited), clearing it sets it back to Planned.
+    /// The day's sign list: the clients of the group selection with a visit that day not canceled.
+    /// Ticking a client signs the visit in (Visited), clearing it sets it back to Planned.
     /// </summary>
     public partial class DayOfVisits : Form {
         public event ChangeVisitEvent ChangeVisit;
@@ -25,7 +25,7 @@ namespace UI {
             List<ADHClientInfo> list = clients.Where(c => groupId == 0 || (groupId > 0 ? c.GroupId == groupId : c.GroupId != -groupId)).OrderBy(c => c.FullName).ToList();
             List<Visit> visits = Visit.LoadList(day, day, DBUtils.OpenConnection, list.Select(c => c.ClientId).ToList());
             foreach (var c in list) {
-                foreach (var v in visits.Where(x => x.ClientId == c.ClientId)) {
+                foreach (var v in visits.Where(x => x.ClientId == c.ClientId && x.Status != Visit.Statuses.Canceled)) {
                     ListViewItem item = new ListViewItem(new[] { c.FullName, v.Code, v.Status.ToString() });
                     item.Tag = v;
                     item.Checked = v.Status == Visit.Statuses.Visited;

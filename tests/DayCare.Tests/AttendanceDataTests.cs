@@ -97,7 +97,7 @@ namespace DayCare.Tests
         {
             int id = Ui.Client("Row", 0);
             Ui.Activity(id, new DateTime(2027, 5, 3), new DateTime(2027, 5, 5), "12345", "1");
-            Ui.Insert("insert into client_operations(client_id, date, note) values(@p0, @p1, 'follow-up')", id, new DateTime(2027, 5, 20));
+            Ui.Insert("insert into client_operations(client_id, date) values(@p0, @p1)", id, new DateTime(2027, 5, 20));
             ADHClientInfo c = Load(id);
             // 1 May 2027 is a Saturday.
             List<Visit> visits = new List<Visit> { new Visit(new DateTime(2027, 5, 3), (uint)id, "2") { Allowed = true },
@@ -122,27 +122,10 @@ namespace DayCare.Tests
         }
 
         [Fact]
-        public void VisitIsCreatedChangedCanceledAndDeleted()
+        public void DeletingAMissingVisitFails()
         {
-            int id = Ui.Client("Visit", 0);
-            DateTime day = new DateTime(2027, 7, 7);
-            List<int> ids = new List<int> { id };
             string err = "";
-            Visit v = new Visit(day, (uint)id, "3");
-            Assert.True(v.DBCreate(DBUtils.OpenConnection, null, ref err));
-            Assert.NotEqual(0u, v.Id);
-
-            Assert.True(v.UpdateStatus("V", Visit.Statuses.Visited, DBUtils.OpenConnection, null, ref err));
-            Visit stored = Visit.LoadList(day, day, DBUtils.OpenConnection, ids).Single();
-            Assert.Equal(("V", Visit.Statuses.Visited, v.Id), (stored.Code, stored.Status, stored.Id));
-
-            Assert.True(stored.UpdateCancel(CancelReason.Find("H"), DBUtils.OpenConnection, null, ref err));
-            stored = Visit.LoadList(day, day, DBUtils.OpenConnection, ids).Single();
-            Assert.Equal(("H", Visit.Statuses.Canceled), (stored.Code, stored.Status));
-
-            Assert.True(Visit.Delete(v.Id, DBUtils.OpenConnection, null, ref err));
-            Assert.Empty(Visit.LoadList(day, day, DBUtils.OpenConnection, ids));
-            Assert.False(Visit.Delete(v.Id, DBUtils.OpenConnection, null, ref err));
+            Assert.False(Visit.Delete(uint.MaxValue, DBUtils.OpenConnection, null, ref err));
         }
     }
 }

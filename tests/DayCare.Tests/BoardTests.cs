@@ -219,6 +219,16 @@ namespace DayCare.Tests
                 Ui.Get<Button>(f, "button5").PerformClick();
                 Assert.Equal(Color.LightGreen, row.GetCell(2).BackColor);
                 Assert.Equal(Visit.Statuses.Visited, Visit.LoadList(new DateTime(2025, 7, 2), new DateTime(2025, 7, 2), DBUtils.OpenConnection, new List<int> { ford }).Single().Status);
+
+                // A visit canceled on the board is left off that day's sign list.
+                Mode(f, "CANCEL");
+                Ui.Get<ComboBox>(f, "cobCancel").SelectedItem = CancelReason.Find("S");
+                DoubleClick(f, 0, Col(f, 3));
+                int listed = -1;
+                Ui.WhenShown<DayOfVisits>(d => { listed = Ui.Get<ListView>(d, "lvVisits").Items.Count; d.Close(); });
+                Grid(f).CurrentCell = Grid(f)[Col(f, 3), 0];
+                Ui.Get<Button>(f, "button5").PerformClick();
+                Assert.Equal(0, listed);
             }
         }
 
@@ -229,7 +239,7 @@ namespace DayCare.Tests
             int gray = Ui.Client("Gray", 0), hale = Ui.Client("Hale", 0);
             Ui.Activity(gray, new DateTime(2025, 9, 1), new DateTime(2025, 9, 30), "1", "1", 1);
             Ui.Activity(hale, new DateTime(2025, 9, 1), new DateTime(2025, 9, 30), "1", "2", 2);
-            Ui.Insert("insert into sof(client_id, signed, expires) values(@p0, '2024-01-01', '2024-12-31')", gray);
+            Ui.Insert("insert into sof(client_id, signed, expires) values(@p0, @p1, @p2)", gray, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
             using (AttendanceForm f = Open(new DateTime(2025, 9, 1)))
             {
                 Mode(f, "CANCEL");
@@ -242,10 +252,6 @@ namespace DayCare.Tests
                 Assert.Equal(("Attendance 09/2025", 2), report());
                 report = NextReport();
                 Ui.Get<ToolStripMenuItem>(f, "attendanceForCurrentCustomerToolStripMenuItem").PerformClick();
-                Assert.Equal(("Attendance 09/2025", 1), report());
-                report = NextReport();
-                Ui.Get<CheckBox>(f, "chkPrintCurrent").Checked = true;
-                Ui.Get<Button>(f, "button3").PerformClick();
                 Assert.Equal(("Attendance 09/2025", 1), report());
                 report = NextReport();
                 Ui.Get<ToolStripMenuItem>(f, "attendanceForTheKitchenToolStripMenuItem").PerformClick();

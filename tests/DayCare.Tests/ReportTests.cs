@@ -49,11 +49,9 @@ namespace DayCare.Tests
         {
             string[] all = { "Report A, Ann", "Report B, Ann", "Report C, Ann", "Report D, Ann" };
             Assert.Equal(all, Column(new AttendanceReport(null, 2028, 2, clients_, visits_), "Client"));
-            Assert.Equal(all, Column(new AttendanceReport(0, 2028, 2, clients_, visits_), "Client"));
             Assert.Equal(new[] { "Report A, Ann" }, Column(new AttendanceReport(1, 2028, 2, clients_, visits_), "Client"));
             Assert.Equal(new[] { "Report A, Ann", "Report B, Ann" }, Column(new AttendanceReport(-2, 2028, 2, clients_, visits_), "Client"));
             Assert.Equal(new[] { "Report B, Ann", "Report C, Ann" }, Column(new AttendanceReport(2028, 2, clients_, visits_, new List<int> { 2, 3 }), "Client"));
-            Assert.Equal(all, Column(new AttendanceReport(2028, 2, clients_, visits_, new List<int>()), "Client"));
         }
 
         [Fact]

@@ -23,9 +23,9 @@ namespace DayCare.Tests
             return c;
         }
 
-        static long Count(string where)
+        static long Count(string where, params object[] values)
         {
-            return Convert.ToInt64(Ui.Scalar("select count(*) from " + where));
+            return Convert.ToInt64(Ui.Scalar("select count(*) from " + where, values));
         }
 
         [Fact]
@@ -34,7 +34,7 @@ namespace DayCare.Tests
             Agent.Distance(dir, "7th & Elm", "St. Mary's \"Annex\"", "3 mi");
             DistanceRequest d = Agent.Distance(dir, "7th & Elm", "St. Mary's \"Annex\"", "4 mi");
             Assert.Equal("St. Mary's \"Annex\"", d.Dest);
-            Assert.Equal(1, Count("map_distances where source = '7th & Elm'"));
+            Assert.Equal(1, Count("map_distances where source = @p0", "7th & Elm"));
             Assert.Equal("4 mi", MapDistance.Get("7th & Elm", d.Dest).Info);
         }
 
@@ -78,7 +78,7 @@ namespace DayCare.Tests
             Assert.Equal(6000000000100001UL, v.TCN);
             Assert.Equal("P1", v.ProviderId);
             Assert.Equal(6000000000100001UL, v.Claims[0].VoidedTCN);
-            Assert.Equal(1, Count("claims where tcn = 6000000000100009 and amount = -10"));
+            Assert.Equal(1, Count("claims where tcn = @p0 and amount = @p1", 6000000000100009, -10));
         }
 
         [Fact]
@@ -87,7 +87,7 @@ namespace DayCare.Tests
             ViewEligibilityRequest e = Agent.Eligibility(dir, "M300", "P9", "Inactive");
             e.Save();
             Assert.Contains("memberID='M300' providerID='P9'", e.Request.RequestXml);
-            Assert.Equal(1, Count("eligibility where member = 'M300' and provider = 'P9' and status = 'Inactive'"));
+            Assert.Equal(1, Count("eligibility where member = @p0 and provider = @p1 and status = @p2", "M300", "P9", "Inactive"));
         }
 
         [Fact]
@@ -95,7 +95,7 @@ namespace DayCare.Tests
         {
             WebRobotRequest r = new WebRobotRequest();
             Assert.True(r.CreateTask("P5", r.RequestFileName, 3));
-            Assert.Equal(1, Count("tasks where provider = 'P5' and sort = 3 and status = 0 and task = '" + r.RequestFileName + "'"));
+            Assert.Equal(1, Count("tasks where provider = @p0 and sort = @p1 and status = @p2 and task = @p3", "P5", 3, 0, r.RequestFileName));
         }
 
         [Fact]
@@ -139,7 +139,7 @@ namespace DayCare.Tests
             System.Data.IDbConnection conn = BillingDBUtils.OpenBillingConnection;
             Assert.True(Claim("tcn='7000000000100001' status='TO BE PAID' amount='$5.00'").Save(conn, null));
             Assert.True(Claim("tcn='7000000000100001' status='PAID' amount='$5.00'").Save(conn, null));
-            Assert.Equal("PAID", Ui.Scalar("select group_concat(status) from claims where tcn = 7000000000100001"));
+            Assert.Equal("PAID", Ui.Scalar("select group_concat(status) from claims where tcn = @p0", 7000000000100001));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace DayCare.Tests
 
         static void Survey(int year, int month, int number, string s3)
         {
-            Ui.Exec(string.Format("insert into anketa1(year,month,number,s3) values({0},{1},{2},{3})", year, month, number, s3 == null ? "null" : "'" + s3 + "'"));
+            Ui.Insert("insert into anketa1(year,month,number,s3) values(@p0,@p1,@p2,@p3)", year, month, number, s3);
         }
 
         [Fact]
@@ -50,7 +50,7 @@ namespace DayCare.Tests
                 Ui.Get<Button>(f, "button1").PerformClick();
                 ComboBox keys = Ui.Get<ComboBox>(f, "cobKeys");
                 Assert.Equal("2032/5", keys.SelectedItem);
-                Assert.Equal(1, Convert.ToInt32(Ui.Scalar("select number from anketa1 where year=2032 and month=5")));
+                Assert.Equal(1, Convert.ToInt32(Ui.Scalar("select number from anketa1 where year=@p0 and month=@p1", 2032, 5)));
 
                 keys.SelectedIndex = 0;
                 Ui.WhenShown<Utils.Dialog.AskMonth>(d => { d.Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2032, 5, 1); d.AcceptButton.PerformClick(); });
@@ -58,7 +58,7 @@ namespace DayCare.Tests
                 Ui.Get<Button>(f, "button1").PerformClick();
                 Assert.Equal("This date already exists", message());
                 Assert.Equal("2032/5", keys.SelectedItem);
-                Assert.Equal(1L, Convert.ToInt64(Ui.Scalar("select count(*) from anketa1 where year=2032 and month=5")));
+                Assert.Equal(1L, Convert.ToInt64(Ui.Scalar("select count(*) from anketa1 where year=@p0 and month=@p1", 2032, 5)));
             }
         }
 
@@ -71,7 +71,7 @@ namespace DayCare.Tests
             {
                 Ui.Get<Button>(f, "button2").PerformClick();
                 Assert.Equal(3m, Ui.Get<NumericUpDown>(f, "numIndex").Value);
-                Assert.Equal(3L, Convert.ToInt64(Ui.Scalar("select max(number) from anketa1 where year=2033 and month=1")));
+                Assert.Equal(3L, Convert.ToInt64(Ui.Scalar("select max(number) from anketa1 where year=@p0 and month=@p1", 2033, 1)));
                 Assert.NotEmpty(Ui.All(f).OfType<RadioButton>());
             }
         }
@@ -83,9 +83,9 @@ namespace DayCare.Tests
             using (Anketa1Form f = Open("2034/1", 1))
             {
                 Cell<RadioButton>(f, "s3_2_2").Checked = true;
-                Assert.Equal("002000", Ui.Scalar("select s3 from anketa1 where year=2034"));
+                Assert.Equal("002000", Ui.Scalar("select s3 from anketa1 where year=@p0", 2034));
                 Cell<RadioButton>(f, "s3_2_4").Checked = true;
-                Assert.Equal("004000", Ui.Scalar("select s3 from anketa1 where year=2034"));
+                Assert.Equal("004000", Ui.Scalar("select s3 from anketa1 where year=@p0", 2034));
             }
         }
 
@@ -133,7 +133,7 @@ namespace DayCare.Tests
                 Assert.NotNull(message());
                 Assert.Equal("100000", a.getString("s3"));
                 Assert.True(Cell<RadioButton>(f, "s3_0_1").Checked);
-                Assert.Equal("100000", Ui.Scalar("select s3 from anketa1 where year=2037"));
+                Assert.Equal("100000", Ui.Scalar("select s3 from anketa1 where year=@p0", 2037));
             }
         }
 

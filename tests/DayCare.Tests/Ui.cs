@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -68,15 +67,12 @@ namespace DayCare.Tests
             return () => text;
         }
 
-        public static object Scalar(string sql)
+        /// <summary>
+        /// Runs a query with values @p0, @p1, ... and gives its first value.
+        /// </summary>
+        public static object Scalar(string sql, params object[] values)
         {
-            IDbCommand c = SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null);
-            return c.ExecuteScalar();
-        }
-
-        public static void Exec(string sql)
-        {
-            SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null).ExecuteNonQuery();
+            return SqlMacros.QueryCommand(sql, DBUtils.OpenConnection, null, values).ExecuteScalar();
         }
 
         /// <summary>
@@ -84,7 +80,7 @@ namespace DayCare.Tests
         /// </summary>
         public static int Insert(string sql, params object[] values)
         {
-            return Convert.ToInt32(SqlMacros.QueryCommand(sql + "; select last_insert_id()", DBUtils.OpenConnection, null, values).ExecuteScalar());
+            return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", values));
         }
 
         public static int Group(string name)
@@ -94,7 +90,7 @@ namespace DayCare.Tests
 
         public static int Client(string lastName, int groupId)
         {
-            return Insert("insert into clients(last_name, first_name, group_id) values(@p0, 'Ann', @p1)", lastName, groupId);
+            return Insert("insert into clients(last_name, first_name, group_id) values(@p0, @p1, @p2)", lastName, "Ann", groupId);
         }
 
         /// <summary>
@@ -102,8 +98,8 @@ namespace DayCare.Tests
         /// </summary>
         public static int Activity(int clientId, DateTime start, DateTime? end, string schedule, string shift, int programId = 1)
         {
-            return Insert("insert into client_activities(client_id, program_id, loc, start_date, end_date, schedule, shift) values(@p0, @p5, 2, @p1, @p2, @p3, @p4)",
-                clientId, start, end, schedule, shift, programId);
+            return Insert("insert into client_activities(client_id, program_id, loc, start_date, end_date, schedule, shift) values(@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+                clientId, programId, 2, start, end, schedule, shift);
         }
     }
 }

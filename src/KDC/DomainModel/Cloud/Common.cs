@@ -45,7 +45,6 @@ namespace KDC.DomainModel.Cloud.Common
     {
         public int ClientId { get { return (int)getUInt("client_id"); } }
         public DateTime Date { get { return (DateTime)get("date"); } }
-        public string Note { get { return getString("note"); } }
     }
 
     /// <summary>
