@@ -121,7 +121,7 @@ public class TCNClaim : Sql.IdObject<TCNClaim>
 
     /// <summary>
     /// Reads attributes of the current CLAIM element, then consumes the reader up to its closing
-    /// tag so the caller resumes after this claim.
+    /// tag, if it has one, so the caller resumes after this claim.
     /// </summary>
     public bool ReadXml(XmlTextReader r)
     {
@@ -157,7 +157,9 @@ public class TCNClaim : Sql.IdObject<TCNClaim>
             error_ = s;
         }
 
-        // Loops to the end of input if no CLAIM end tag follows.
+        // An empty CLAIM element has no end tag, so the reader already stands at its end.
+        if (r.IsEmptyElement)
+            return true;
         while (r.Read())
         {
             if (r.Name == "CLAIM" && r.NodeType == XmlNodeType.EndElement)
@@ -219,7 +221,7 @@ public class TCNClaim : Sql.IdObject<TCNClaim>
         string q = string.Format("select * from claims where  date(startDate) >= {0} and date(startDate) <= {1} order by tcn",
               SqlMacros.SqlValue(from.Date), SqlMacros.SqlValue(to.Date));
 
-        IDbCommand command = SqlMacros.QueryCommand(q, conn, null);
+        IDbCommand command = SqlMacros.QueryCommand(q, conn, tran);
 
         return LoadList(command, result);
     }
@@ -283,8 +285,9 @@ public class TCNClaim : Sql.IdObject<TCNClaim>
 
             string dberr = "";
 
-            long id_ = 0;
-            ret = Sql.InsertRow(com, ref id_, ref dberr);
+            long id = id_;
+            ret = Sql.InsertRow(com, ref id, ref dberr);
+            id_ = (uint)id;
 
         }
         catch (Exception)

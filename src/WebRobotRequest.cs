@@ -379,7 +379,7 @@ public class CreateClaimsRequest
             request_.UID, memberID_, account_,
             dFrom_, dTo_, 
             providerId_, refProviderId_, refNumber_, renProviderId_, 
-            DTime.ToMMddyyyy(dBirth_, "/"), lastName_, firstName_, amount_, proccode_, mod1_,
+            DTime.ToMMddyyyy(dBirth_, "/"), System.Security.SecurityElement.Escape(lastName_), System.Security.SecurityElement.Escape(firstName_), amount_, proccode_, mod1_,
             sex_, string.Join(" ", l.ToArray()), units_ );
     }
 

@@ -113,7 +113,7 @@ namespace RobotAgent
 
         public static CreateClaimsRequest CreateClaim(string dir)
         {
-            CreateClaimsRequest request = new CreateClaimsRequest("M100", "Doe", "Jane", 125.5f, "R7", "P1", "REN1", "REF1",
+            CreateClaimsRequest request = new CreateClaimsRequest("M100", "O'Neil", "Jane", 125.5f, "R7", "P1", "REN1", "REF1",
                 DTime.fromMMddyyyy("01/02/1950", "/"), new DTime(new DateTime(2026, 11, 3)), new DTime(new DateTime(2026, 11, 3)),
                 "U2", "S5102", 2, new List<string> { "F03.90", "NOT CODED", "I10" });
             request.Save();

@@ -42,7 +42,7 @@ namespace DayCare.Tests
         public void ViewClaimsSavesTheAnswerAndLoadsItBackByDate()
         {
             ViewClaimsRequest v = Agent.ViewClaims(dir, "M200", new DateTime(2025, 3, 1), new DateTime(2025, 3, 31), "<?xml version=\"1.0\"?><A>" +
-                "<CLAIM tcn='5000000000100001' status='PAID' amount='$80.00' startDate='03/05/2025'></CLAIM>" +
+                "<CLAIM tcn='5000000000100001' status='PAID' amount='$80.00' startDate='03/05/2025'/>" +
                 "<CLAIM tcn='5000000000100002' status='DENIED' amount='$80.00' startDate='03/31/2025'></CLAIM>" +
                 "<CLAIM tcn='5000000000100003' status='PAID' amount='$80.00' startDate='04/01/2025'></CLAIM></A>");
             Assert.Equal("M200", v.MemberID);
@@ -61,6 +61,7 @@ namespace DayCare.Tests
             x.LoadXml(Agent.CreateClaim(dir).Request.RequestXml);
             XmlElement e = x.DocumentElement;
             Assert.Equal("create_claim", e.GetAttribute("type"));
+            Assert.Equal("O'Neil", e.GetAttribute("lastname"));
             Assert.Equal("M100-01/02/1950", e.GetAttribute("account"));
             Assert.Equal("F", e.GetAttribute("sex"));
             Assert.Equal("125.5", e.GetAttribute("amount"));
