@@ -138,9 +138,9 @@ namespace UI {
         private void MakeMonth(DateTime from, DateTime to) {
             from_ = from.Date;
             to_ = to.Date;
-            // Caps the range at one month. from = Mar 1 with to = Apr 20 gives to_ = Mar 31. to =
-            // Apr 1 is kept, because it equals from_.AddMonths(1).
-            to_ = to_ <= from_.AddMonths(1) ? to_ : from_.AddMonths(1).AddDays(-1);
+            // Caps the range at one month. from = Mar 1 with to = Apr 20 gives to_ = Mar 31, and so
+            // does to = Apr 1, which equals from_.AddMonths(1).
+            to_ = to_ < from_.AddMonths(1) ? to_ : from_.AddMonths(1).AddDays(-1);
 
             gvTable.Columns.Clear();
             gvTable.DataSource = null;
@@ -553,6 +553,7 @@ namespace UI {
                 DayOfVisits frm = new DayOfVisits(dt.Value.Date, clientList_, (cobGroups.SelectedItem as KeyItem).Id);
                 frm.ChangeVisit += new ChangeVisitEvent(frm_ChangeVisit);
                 frm.ShowDialog();
+                DisplayStatistic();
             }
         }
 
@@ -809,8 +810,8 @@ namespace UI {
                 MessageBox.Show("Access to Supervisory Visit is denied");
                 return;
             }
-            int cur_row = gvTable.CurrentRow.Index;
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_row = gvTable.CurrentRow?.Index ?? -1;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             // Outside the day columns, today is used if it lies in the range, otherwise to_. On
             // the last day of the range, to_ (midnight) is earlier than DateTime.Now, so to_ is
@@ -831,8 +832,8 @@ namespace UI {
                 MessageBox.Show("Access to MSRF is denied");
                 return;
             }
-            int cur_row = gvTable.CurrentRow.Index;
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_row = gvTable.CurrentRow?.Index ?? -1;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt == null) {
                 if (from_ <= DateTime.Now.Date && to_ >= DateTime.Now) dt = DateTime.Today;
@@ -897,7 +898,7 @@ namespace UI {
         /// </summary>
         private void PrintAttendance(bool all, bool forKitchen=false) {
             if (!all) {
-                int i = gvTable.CurrentRow.Index;
+                int i = gvTable.CurrentRow?.Index ?? -1;
                 if (i >= 0 && i < clientList_.Count) {
                     Reports.AttendanceReport crp = new Reports.AttendanceReport(null, from_.Year, from_.Month, new List<ADHClientInfo> { clientList_[i] }, visitList_);
                     crp.ForKitchen = forKitchen;
@@ -916,7 +917,7 @@ namespace UI {
         }
 
         private void button4_Click(object sender, EventArgs e) {
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt != null) {
                 List<Client> clients = Client.GetList(clientList_.Select(x => x.ClientId).ToList(), false);
@@ -926,7 +927,7 @@ namespace UI {
         }
 
         private void button5_Click(object sender, EventArgs e) {
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt != null) {
                 DayOfVisits frm = new DayOfVisits(dt.Value.Date, clientList_, (cobGroups.SelectedItem as KeyItem).Id);
@@ -938,7 +939,7 @@ namespace UI {
 
         private void button6_Click(object sender, EventArgs e) {
             int g = (cobGroups.SelectedItem as KeyItem).Id;
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt != null) {
                 RemoteUserFacade.OpenAbsentLetterList(dt.Value.Date, "ADH", g);
@@ -946,7 +947,7 @@ namespace UI {
         }
 
         private void button7_Click(object sender, EventArgs e) {
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt != null) {
                 List<Client> clients = Client.GetList(clientList_.Select(x => x.ClientId).ToList(), false);
@@ -976,8 +977,8 @@ namespace UI {
         /// </summary>
         private void gvTable_KeyPress(object sender, KeyPressEventArgs e) {
             if (ActionType == "CANCEL") {
-                int col = gvTable.CurrentCell.ColumnIndex;
-                int row = gvTable.CurrentCell.RowIndex;
+                int col = gvTable.CurrentCell?.ColumnIndex ?? -1;
+                int row = gvTable.CurrentCell?.RowIndex ?? -1;
                 DateTime? dt = FindDate(col);
                 if (dt != null && row < clientList_.Count) {
                     int clientId = clientList_[row].ClientId;
@@ -1001,7 +1002,7 @@ namespace UI {
         }
 
         private void button10_Click(object sender, EventArgs e) {
-            int cur_col = gvTable.CurrentCell.ColumnIndex;
+            int cur_col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(cur_col);
             if (dt != null) {
                 Reports.CancelTransportationReport rep = new Reports.CancelTransportationReport(clientList_, visitList_, dt.Value.Date);
@@ -1036,7 +1037,7 @@ namespace UI {
         }
 
         private void button8_Click_1(object sender, EventArgs e) {
-            int col = gvTable.CurrentCell.ColumnIndex;
+            int col = gvTable.CurrentCell?.ColumnIndex ?? -1;
             DateTime? dt = FindDate(col);
             if (dt != null) {
                 DayCare.TransportReportForm f = new DayCare.TransportReportForm(dt.Value.Date, visitList_);
@@ -1137,6 +1138,7 @@ namespace UI {
                 if (cell.RightLine) {
                     Rectangle r = new Rectangle(e.CellBounds.Location, e.CellBounds.Size);
                     r.X = r.Right - 2;
+                    r.Width = 2;
                     e.Graphics.FillRectangle(Brushes.Red, r);
                 }
                 e.Handled = true;

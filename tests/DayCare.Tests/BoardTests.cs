@@ -108,6 +108,11 @@ namespace DayCare.Tests
                 Ui.Call(f, "nextMonthToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("04/01/2025-04/30/2025", f.Text);
                 Assert.Empty(Names(f));
+                // With no row, the current-customer report, the buttons and a cancel key do nothing.
+                Ui.Get<ToolStripMenuItem>(f, "attendanceForCurrentCustomerToolStripMenuItem").PerformClick();
+                foreach (string b in new[] { "button1", "button2", "button4", "button5", "button6", "button7", "button8", "button10" }) Ui.Get<Button>(f, b).PerformClick();
+                Mode(f, "CANCEL");
+                Ui.Call(f, "gvTable_KeyPress", Grid(f), new KeyPressEventArgs('h'));
                 Ui.Call(f, "previousMonthToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "Adams", "Baker" }, Names(f));
             }
