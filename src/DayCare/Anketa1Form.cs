@@ -55,6 +55,10 @@ namespace DayCare
                         Anketa1.list_[k].Add(a);
                         RefreshKey();
                     }
+                    else
+                    {
+                        Anketa1.list_.Remove(k);
+                    }
 
                 }
             }
@@ -151,10 +155,10 @@ namespace DayCare
             MakeTable(tbl3, titles3, chk2, "s5", total);
             MakeTable(tbl4, titles4, chk3, "s6", total);
             MakeTable(tbl5, titles5, chk5, "s7", total);
-            // A new table object is made on each rebuild, and the handlers are attached only if
-            // Make succeeds.
+            // A new table object is made on each rebuild, the old controls are disposed, and the
+            // handlers are attached only if Make succeeds.
             tbl_ = new DateFieldTable();
-            tbl.Controls.Clear();
+            while (tbl.Controls.Count > 0) tbl.Controls[0].Dispose();
             if (tbl_.Make(fmt, tbl, DBUtils.OpenConnection))
             {
                 tbl_.GetValueMember += new DateFieldTable.GetValueEvent(tbl__GetValueMember);

@@ -36,8 +36,12 @@ namespace DayCare.Tests
                 ComboBox keys = Ui.Get<ComboBox>(f, "cobKeys");
                 Assert.Contains("2031/1", keys.Items.Cast<string>());
                 Assert.Contains("2031/2", keys.Items.Cast<string>());
-                Assert.True(Cell<TextBox>(f, "s3_0_1").ReadOnly);
+                TextBox total = Cell<TextBox>(f, "s3_0_1");
+                Assert.True(total.ReadOnly);
                 Assert.Empty(Ui.All(f).OfType<RadioButton>());
+                // Choosing a month rebuilds the table and disposes the old cells.
+                keys.SelectedItem = "2031/2";
+                Assert.True(total.IsDisposed);
             }
         }
 
