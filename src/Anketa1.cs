@@ -21,7 +21,7 @@ public class Anketa1 : Sql.IdObject<Anketa1>
         return base.ReadAllMembers(r);
     }
 
-    public static int[] LL = {0, 1, 1, 6, 10, 5, 14, 2};
+    public static int[] QuestionCounts = {0, 1, 1, 6, 10, 5, 14, 2};
     
     /// <summary>
     /// Counts answers in the month whose digit at position question of the questionGroup string
@@ -33,7 +33,7 @@ public class Anketa1 : Sql.IdObject<Anketa1>
 
         if ( list_.ContainsKey(key) )
         {
-            foreach (Anketa1 a in (List_t)list_[key])
+            foreach (Anketa1 a in list_[key])
             {
                 string ssvalue = a.getString(questionGroup);
                 if (ssvalue.Length > 0 && ssvalue.Substring(question, 1) == answer.ToString()) result++;
@@ -67,7 +67,7 @@ public class Anketa1 : Sql.IdObject<Anketa1>
              {
                list_[key] = new List_t();
              }
-             ((List_t)list_[key]).Add(a);
+             list_[key].Add(a);
 
           }
         }

@@ -149,7 +149,7 @@ namespace DayCare
                 "Помогает ли",
                 "Общая оценка",
             };
-            // Prefixes s3..s7 follow the section numbers and also index Anketa1.LL.
+            // Prefixes s3..s7 follow the section numbers and also index Anketa1.QuestionCounts.
             MakeTable(tbl1, titles1, chk, "s3", total);
             MakeTable(tbl2, titles2, chk1, "s4", total);
             MakeTable(tbl3, titles3, chk2, "s5", total);
@@ -186,11 +186,11 @@ namespace DayCare
                         string v = a1.getString(a[0]);
                         string old = v;
                         // One character per question holds the chosen choice, with '0' for
-                        // unanswered. A stored value shorter than LL[t] is replaced whole by
-                        // zeros.
-                        if (v.Length < Anketa1.LL[t])
+                        // unanswered. A stored value shorter than QuestionCounts[t] is replaced
+                        // whole by zeros.
+                        if (v.Length < Anketa1.QuestionCounts[t])
                         {
-                            v = new string('0', Anketa1.LL[t]);
+                            v = new string('0', Anketa1.QuestionCounts[t]);
                         }
                         int l = Convert.ToInt32(a[1]);
 
@@ -242,9 +242,9 @@ namespace DayCare
                     {
                         Anketa1 a1 = Anketa1.list_[k][i - 1];
                         string v = a1.getString(a[0]);
-                        if (v.Length < Anketa1.LL[t])
+                        if (v.Length < Anketa1.QuestionCounts[t])
                         {
-                            v = new string('0', Anketa1.LL[t]);
+                            v = new string('0', Anketa1.QuestionCounts[t]);
                         }
                         // A radio is checked when its question's character equals its own choice
                         // number.
