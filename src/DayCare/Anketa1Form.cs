@@ -122,23 +122,23 @@ namespace DayCare
             row.Cells.Add(cell);
             row = new RowLayoutFormat();
             fmt.Rows.Add(row);
-            string[] chk = { "отл.", "хор.", "уд.", "плохо" };
+            string[] chk1 = { "отл.", "хор.", "уд.", "плохо" };
             string[] titles1 = {
                 "3. Транспортные сервисы:",
                 "1", "2", "3", "4", "5", "6"
             };
-            string[] chk1 = { "отл.", "хор.", "уд.", "плохо" };
+            string[] chk2 = { "отл.", "хор.", "уд.", "плохо" };
             string[] titles2 = {
                 "4. Работа офисных и медицинских сотрудников:",
                 "1", "2:", "2.1", "2.2", "3", "4", "5", "6", "7", "8", "9"
             };
-            string[] chk2 = { "отл.", "хор.", "уд.", "плохо" };
+            string[] chk3 = { "отл.", "хор.", "уд.", "плохо" };
             string[] titles3 =  {
                 "5. Кухня:",
                 "1", "2", "3", "4", "5",
             };
             // The fifth choice in this section marks a client who did not take part.
-            string[] chk3 = { "отл.", "хор.", "уд.", "плохо", "не  участ." };
+            string[] chk4 = { "отл.", "хор.", "уд.", "плохо", "не  участ." };
             string[] titles4 =  {
                 "6. Мероприятия:",
                 "1", "2", "3", "4", "5", "6",
@@ -150,10 +150,10 @@ namespace DayCare
                 "Общая оценка",
             };
             // Prefixes s3..s7 follow the section numbers and also index Anketa1.QuestionCounts.
-            MakeTable(tbl1, titles1, chk, "s3", total);
-            MakeTable(tbl2, titles2, chk1, "s4", total);
-            MakeTable(tbl3, titles3, chk2, "s5", total);
-            MakeTable(tbl4, titles4, chk3, "s6", total);
+            MakeTable(tbl1, titles1, chk1, "s3", total);
+            MakeTable(tbl2, titles2, chk2, "s4", total);
+            MakeTable(tbl3, titles3, chk3, "s5", total);
+            MakeTable(tbl4, titles4, chk4, "s6", total);
             MakeTable(tbl5, titles5, chk5, "s7", total);
             // A new table object is made on each rebuild, the old controls are disposed, and the
             // handlers are attached only if Make succeeds.
@@ -194,7 +194,6 @@ namespace DayCare
                         }
                         int l = Convert.ToInt32(a[1]);
 
-                        int u = Convert.ToInt32(a[2]);
                         string v1 = "";
                         // Rebuilds the string with only position l swapped for the choice, e.g.
                         // "0000000" with "s3_2_3" becomes "0030000".
