@@ -99,8 +99,7 @@ namespace UI {
             List<int> exceptedClientIds = adhClients_.Select(x => x.ClientId).Distinct().ToList();
 
             // filter by Group
-            KeyItem o = (cobGroups.SelectedItem as KeyItem);
-            int groupFilter = o.Id;
+            int groupFilter = (cobGroups.SelectedItem as KeyItem).Id;
             // Null means no restriction by the user's groups. Facilities other than "kdc", super
             // admins and RNs see every group.
             List<int> groups = Company.Current.Facility != "kdc" || CommonUserService.HasSuperAdmin || CommonUserService.HasRN ? null : Client.UserGroups(CommonUserService.Current).Select(x => (int)x).ToList();
@@ -486,8 +485,7 @@ namespace UI {
 
         private int FindCellColumn(DateTime date) {
             if (date >= from_ && date <= to_) {
-                int ind = (date.Date - from_).Days + FirstDayCol + 1;
-                return ind;
+                return (date.Date - from_).Days + FirstDayCol + 1;
             }
             return -1;
         }
@@ -570,7 +568,7 @@ namespace UI {
         public void ReloadClient(int clientId, int rowIndex) {
             ADHClientInfo c = clientList_.FirstOrDefault(x => x.ClientId == clientId);
             if (c != null) {
-                ADHClientInfo newC = ADHClientInfoFacade.GetSelectedClients(new List<int> { clientId }).FirstOrDefault(); ;
+                ADHClientInfo newC = ADHClientInfoFacade.GetSelectedClients(new List<int> { clientId }).FirstOrDefault();
                 if (newC != null) {
                     // Copies into the existing object so the references held by clientList_ and
                     // adhClients_ stay the same.
@@ -1215,7 +1213,7 @@ namespace UI {
         }
 
         private void button9_Click(object sender, EventArgs e) {
-            KDC.Report.Cloud.ADH.SOFListForm f = new KDC.Report.Cloud.ADH.SOFListForm((KDC.DomainModel.Cloud.ADH.SOFService)ADH.ADHApplicationService.SOFService);
+            KDC.Report.Cloud.ADH.SOFListForm f = new KDC.Report.Cloud.ADH.SOFListForm(ADH.ADHApplicationService.SOFService);
             f.ShowDialog();
         }
 
