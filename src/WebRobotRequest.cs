@@ -214,10 +214,8 @@ public class ViewClaimsRequest
                 memberID_ = reader.GetAttribute("memberID");
                 tcn_ = reader.GetAttribute("tcn");
                 providerId_ = reader.GetAttribute("providerID");
-                string dfrom = reader.GetAttribute("fromDate");
-                dFrom_ = DTime.fromMMddyyyy(dfrom, "/");
-                dfrom = reader.GetAttribute("throughDate");
-                dTo_ = DTime.fromMMddyyyy(dfrom, "/");
+                dFrom_ = DTime.fromMMddyyyy(reader.GetAttribute("fromDate"), "/");
+                dTo_ = DTime.fromMMddyyyy(reader.GetAttribute("throughDate"), "/");
                 if (request_.Type == "view_claims")
                 {
                     ret = true;
